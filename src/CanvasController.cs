@@ -200,9 +200,8 @@ public class CanvasController : MonoBehaviour
         {
             Global.scoreController.CurrentScoreToNextLife += score; // Increase currentScoreToNextLife
             float progress = Global.scoreController.CurrentScoreToNextLife / Global.scoreController.ScoreToNextLife;
-            // A bar landing exactly at 1 stays full; only a value above 1 awards the life, and any
-            // overflow past the threshold is dropped, not carried over.
-            if (progress <= 1)  // Life bar's progress is still lower than 100% -> Continue increasing tho imgLifeBar
+            // Any overflow past the threshold is dropped, not carried over.
+            if (progress < 1)  // Life bar's progress is still lower than 100% -> Continue increasing tho imgLifeBar
             {
                 imgLifeBar.fillAmount = progress;
             }

@@ -37,6 +37,7 @@ public class CrazyEffectController : EffectController {
 		clockExplosionEffects = new List<GameObject> ();
 
 		SpawnGrenadeExplosionEffectForTheFirstTime ();
+		SpawnClockExplosionEffectForTheFirstTime ();
 
 		// The camera must carry a FrostEffect, or the frost methods throw.
 		frostEffect = mainCamera.GetComponent<FrostEffect> ();

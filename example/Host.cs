@@ -5,7 +5,6 @@ using System.Globalization;
 using System.Linq;
 using System.Reflection;
 using System.Runtime.ExceptionServices;
-using GoogleMobileAds.Api;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -156,10 +155,10 @@ public static class Host
         GameObject player = Player();
         if (player != null)
         {
+            GameObject camera = Engine.Objects.First(g => g.name == "camera");
             s.AppendLine("player " + player.transform.position + " velocity " + player.GetComponent<Rigidbody>().velocity
                 + " model " + player.GetComponent<PlayerController>().characters.First(c => c.activeSelf).name
-                + "; camera " + Engine.Objects.First(g => g.name == "camera").transform.position
-                + "; frost " + Engine.Objects.First(g => g.name == "camera").GetComponent<FrostEffect>()?.FrostAmount);
+                + "; camera " + camera.transform.position + "; frost " + camera.GetComponent<FrostEffect>()?.FrostAmount);
             foreach (TrackTemplate track in Engine.Objects.Select(g => g.GetComponent<TrackTemplate>()).Where(t => t != null))
             {
                 s.AppendFormat(CultureInfo.InvariantCulture, "track z {0:F0} y {1:F1} chimneys {2:F1}/{3:F1}; ", track.transform.position.z, track.transform.position.y,

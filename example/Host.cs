@@ -151,6 +151,10 @@ public static class Host
         {
             s.Append("model " + g.name + "; ");
         }
+        foreach (GameObject g in Engine.Objects.Where(g => g.activeInHierarchy && g.name == "explosionEffect"))
+        {
+            s.Append("effect " + g.name + " " + g.transform.position + "; ");
+        }
         s.AppendLine();
         GameObject player = Player();
         if (player != null)

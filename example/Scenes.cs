@@ -127,6 +127,9 @@ public static class Scenes
         canvas.star1 = Hidden(New("star1", canvas.mainBoard));
         canvas.star2 = Hidden(New("star2", canvas.mainBoard));
         canvas.star3 = Hidden(New("star3", canvas.mainBoard));
+        canvas.star1.AddComponent<Image>();
+        canvas.star2.AddComponent<Image>();
+        canvas.star3.AddComponent<Image>();
         canvas.bestScore = Hidden(New("bestScore", canvas.mainBoard));
         canvas.bestScore.AddComponent<Image>();
 

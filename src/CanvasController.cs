@@ -112,8 +112,7 @@ public class CanvasController : MonoBehaviour
             moveEarnGemAnimationPosition = originalEarnGemAnimationPosition;
             txtEarnGemAnimation.enabled = true;
             earnGemAnimation = true;
-            // The flag is passed by value, so the coroutine's assignment never clears
-            // earnGemAnimation; the text stops showing only because it is disabled after 1 second.
+            // The coroutine clears earnGemAnimation and hides the text after 1 second.
             StartCoroutine(Wait(1f, earnGemAnimation, type));
         }
         else if (type == Constants.EARN_OR_LOSE_TYPE.EARN_LIFE)
@@ -140,10 +139,11 @@ public class CanvasController : MonoBehaviour
     IEnumerator Wait(float seconds, bool b, Constants.EARN_OR_LOSE_TYPE type)
     {
         yield return new WaitForSeconds(seconds);
-        // This assigns only the local copy of the flag; the caller's field keeps its value.
+        // b is only a copy of the caller's flag, so the field itself is cleared below.
         b = false;
         if (type == Constants.EARN_OR_LOSE_TYPE.EARN_GEM)
         {
+            earnGemAnimation = false;
             txtEarnGemAnimation.enabled = false;
             // The position is reset while hidden so the next animation does not start from the
             // previous end point.
@@ -151,6 +151,7 @@ public class CanvasController : MonoBehaviour
         }
         else if (type == Constants.EARN_OR_LOSE_TYPE.EARN_LIFE || type == Constants.EARN_OR_LOSE_TYPE.LOSE_LIFE)
         {
+            earnLifeAnimation = loseLifeAnimation = false;
             txtEarnOrLoseLifeAnimation.enabled = false;
             txtEarnOrLoseLifeAnimation.rectTransform.anchoredPosition = originalEarnOrLoseLifeAnimationPosition;
         }

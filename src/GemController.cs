@@ -14,6 +14,7 @@ public class GemController : MonoBehaviour
         // its spawn point.
         randomPosVector.y += RandomPosition(Constants.OFFSET_MIN_FOR_GEM, Constants.OFFSET_MAX_FOR_GEM);  // This offset is to determine how high from target pos the gem will be
         transform.position = randomPosVector;
+        randomPosVector = transform.localPosition;  // Update bobs the gem around this height, which moves with its track
     }
 
     void Update()
@@ -22,11 +23,10 @@ public class GemController : MonoBehaviour
         if (Time.timeScale > 0)
         {
             transform.RotateAround(transform.position, transform.up, Time.deltaTime * 90f);
-            upAndDownVector = transform.position;
-            // Adds a sine term to the current y each frame, so the offsets add up into a slow
-            // drift of about ±0.06 per frame instead of a fixed bob around a base height.
-            upAndDownVector.y = upAndDownVector.y + 0.06f * Mathf.Sin(Time.timeSinceLevelLoad);
-            transform.position = upAndDownVector;
+            upAndDownVector = transform.localPosition;
+            // A fixed bob of ±0.06 around the height set in Start.
+            upAndDownVector.y = randomPosVector.y + 0.06f * Mathf.Sin(Time.timeSinceLevelLoad);
+            transform.localPosition = upAndDownVector;
         }
     }
 

@@ -49,12 +49,12 @@ public class CrazyTrackTemplate : TrackTemplate {
 			&& this.IsAdjustHeightDone == true 
 			&& hasGotOriginalPositionInfo == true) {
 			if (effectType == 1) {
-				MoveAboveOrBelowChimeyEffect (1, originalAboveChimneyPosition, ref moveAboveChimneyUpForTheFirstTime, maxYOffsetForMovingChimneyUp);
+				MoveAboveOrBelowChimneyEffect (1, originalAboveChimneyPosition, ref moveAboveChimneyUpForTheFirstTime, maxYOffsetForMovingChimneyUp);
 			} else if (effectType == 2) {
-				MoveAboveOrBelowChimeyEffect (2, originalBelowChimneyPosition, ref moveBelowChimneyUpForTheFirstTime, maxYOffsetForMovingChimneyDown);
+				MoveAboveOrBelowChimneyEffect (2, originalBelowChimneyPosition, ref moveBelowChimneyUpForTheFirstTime, maxYOffsetForMovingChimneyDown);
 			} else if (effectType == 3) {
-				MoveAboveOrBelowChimeyEffect (1, originalAboveChimneyPosition, ref moveAboveChimneyUpForTheFirstTime, maxYOffsetForMovingChimneyUp);
-				MoveAboveOrBelowChimeyEffect (2, originalBelowChimneyPosition, ref moveBelowChimneyUpForTheFirstTime, maxYOffsetForMovingChimneyDown);
+				MoveAboveOrBelowChimneyEffect (1, originalAboveChimneyPosition, ref moveAboveChimneyUpForTheFirstTime, maxYOffsetForMovingChimneyUp);
+				MoveAboveOrBelowChimneyEffect (2, originalBelowChimneyPosition, ref moveBelowChimneyUpForTheFirstTime, maxYOffsetForMovingChimneyDown);
 			}
 		}
 
@@ -86,7 +86,7 @@ public class CrazyTrackTemplate : TrackTemplate {
 	/// <summary>
 	/// Type 1 moves the above chimney, type 2 the below one.
 	/// </summary>
-	void MoveAboveOrBelowChimeyEffect (int type, Vector3 originalPosition, ref bool moveForTheFirstTime, float maxOffset) {
+	void MoveAboveOrBelowChimneyEffect (int type, Vector3 originalPosition, ref bool moveForTheFirstTime, float maxOffset) {
 		if (moveForTheFirstTime == false) {
 			moveForTheFirstTime = true;
 

@@ -5,11 +5,11 @@ public class Database : MonoBehaviour {
 	void Start () {
         // Only the classic high score key is checked to decide whether defaults were ever written.
         if (!IsDatabaseInitialized()) {
-            InitializeDataBaseForTheFirstTime();
+            InitializeDatabaseForTheFirstTime();
         }
 	}
 
-    private void InitializeDataBaseForTheFirstTime() {
+    private void InitializeDatabaseForTheFirstTime() {
         Debug.Log("Init database");
         PlayerPrefs.SetInt(Constants.DB_CLASSIC_MODE_HIGH_SCORE, 0);
         PlayerPrefs.SetInt(Constants.DB_CRAZY_MODE_HIGH_SCORE, 0);

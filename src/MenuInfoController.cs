@@ -12,7 +12,7 @@ public class MenuInfoController : MonoBehaviour {
 	void Start () {
 		ShowTotalGem ();
 		ShowBestScore ();
-		SwithToCurrentCharacter ();
+		SwitchToCurrentCharacter ();
 	}
 	
 	/// <summary>
@@ -29,7 +29,7 @@ public class MenuInfoController : MonoBehaviour {
 		MenuGlobal.menuCanvasController.txtCrazyModeBestScore.text = crazyModeBestScoreString + GetCrazyModeBestScore ();
 	}
 
-	void SwithToCurrentCharacter () {
+	void SwitchToCurrentCharacter () {
 		MenuButtonController.SwitchToCharacter (PlayerController.currentCharacterIndex);
 	}
 	

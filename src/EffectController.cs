@@ -22,10 +22,10 @@ public class EffectController : MonoBehaviour
     {
         Vector3 pos = player.transform.position;
         pos.z -= 10f;
-        GameObject instantiate = Instantiate(gemExplosionEffectPrefab);
-        instantiate.transform.SetParent(transform); // Hierarchy purpose
-        instantiate.transform.position = pos;
-        gemExplosionEffects.Add(instantiate);
+        GameObject newEffect = Instantiate(gemExplosionEffectPrefab);
+        newEffect.transform.SetParent(transform); // Hierarchy purpose
+        newEffect.transform.position = pos;
+        gemExplosionEffects.Add(newEffect);
         DeleteGemExplosionEffect();
     }
 
@@ -34,10 +34,10 @@ public class EffectController : MonoBehaviour
     {
         Vector3 pos = player.transform.position;
         pos.y += 1f;
-        GameObject instantiate = Instantiate(gemExplosionEffectPrefab);
-        instantiate.transform.SetParent(transform); // Hierarchy purpose
-        instantiate.transform.position = pos;
-        gemExplosionEffects.Add(instantiate);
+        GameObject newEffect = Instantiate(gemExplosionEffectPrefab);
+        newEffect.transform.SetParent(transform); // Hierarchy purpose
+        newEffect.transform.position = pos;
+        gemExplosionEffects.Add(newEffect);
         DeleteGemExplosionEffect();
     }
 

@@ -24,9 +24,9 @@ public class MenuInfoController : MonoBehaviour {
 
 	void ShowBestScore () {
 		string classicModeBestScorePrefix = "CLASSIC BEST: ";
-		string crazyModeBestScoreString = "CRAZY BEST: ";
+		string crazyModeBestScorePrefix = "CRAZY BEST: ";
 		MenuGlobal.menuCanvasController.txtClassicModeBestScore.text = classicModeBestScorePrefix + GetClassicModeBestScore ();
-		MenuGlobal.menuCanvasController.txtCrazyModeBestScore.text = crazyModeBestScoreString + GetCrazyModeBestScore ();
+		MenuGlobal.menuCanvasController.txtCrazyModeBestScore.text = crazyModeBestScorePrefix + GetCrazyModeBestScore ();
 	}
 
 	void SwitchToCurrentCharacter () {

@@ -10,7 +10,7 @@ public class SoundController : MonoBehaviour
     public AudioClip clipPass;              // Player pass
     public AudioClip clipBackground;        // Background music
 
-    AudioSource audioSourceFlap, audioSourcePickCoin, audioSourceDie, audioSourcePass, audioSourceBackground;
+    AudioSource audioSourceFlap, audioSourcePickGem, audioSourceDie, audioSourcePass, audioSourceBackground;
 
     // Helper method to add audioClip to gameObject
     public AudioSource AddAudio(AudioClip clip, bool loop, bool playAwake, float vol)
@@ -29,7 +29,7 @@ public class SoundController : MonoBehaviour
     protected virtual void Start()
     {
         audioSourceFlap = AddAudio(clipFlap, false, false, 1f);                         // Flap, pass, and die - there is only small delay, no repetition within a short time 
-        audioSourcePickCoin = AddAudio(clipPickGem, false, false, 1f);                  // Pick gem
+        audioSourcePickGem = AddAudio(clipPickGem, false, false, 1f);                   // Pick gem
         audioSourceDie = AddAudio(clipDie, false, false, 1f);                           // Should not be loop
         audioSourcePass = AddAudio(clipPass, false, false, 0.8f);
 
@@ -62,7 +62,7 @@ public class SoundController : MonoBehaviour
         }
         else if (type == Constants.SOUND_TYPE.PICK_GEM)
         {
-            return audioSourcePickCoin;
+            return audioSourcePickGem;
         }
         else if (type == Constants.SOUND_TYPE.DIE)
         {

@@ -11,10 +11,8 @@ public class Advertisement
 
 	public static void RequestBanner ()
 	{
-		string adUnitId = bannerAdUnitId;
-
 		// Create a 320x50 banner at the top of the screen.
-		bannerView = new BannerView (adUnitId, AdSize.Banner, AdPosition.Top);
+		bannerView = new BannerView (bannerAdUnitId, AdSize.Banner, AdPosition.Top);
 
 		// Register for ad events.
 		bannerView.OnAdLoaded += HandleOnAdLoaded;

@@ -12,7 +12,6 @@ public class CameraController : MonoBehaviour
     private float savedXOffset = 20f;
     private Vector3 verticalMoveVector;
     private Vector3 horizontalMoveVector;
-    private Vector3 zVector;
     private float startTransition;       
     void Start()
     {

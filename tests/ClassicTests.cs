@@ -14,7 +14,7 @@ public class ClassicTests : GameTest
     static int Stars => new[] { "star1", "star2", "star3" }.Count(Shown);
 
     [Fact]
-    public void Job08_Intro_CountsDownThenFliesOverStandingTracks()
+    public void Intro_CountsDownThenFliesOverStandingTracks()
     {
         Assert.Equal(18, Find("camera").transform.position.y, 2);
         string[] digits = new[] { 0.5f, 1, 1, 1 }.Select(s => { Engine.Run(s); return Text("txtsSecondCount"); }).ToArray();
@@ -59,7 +59,7 @@ public class ClassicTests : GameTest
     }
 
     [Fact]
-    public void Job09_Tap_JumpsWithFlapExceptInTopEighth()
+    public void Tap_JumpsWithFlapExceptInTopEighth()
     {
         Engine.Run(4.1f);
         Engine.Press(875);
@@ -74,7 +74,7 @@ public class ClassicTests : GameTest
     }
 
     [Fact]
-    public void Job10_PassChimney_ScoresAndFillsLifeBar()
+    public void PassChimney_ScoresAndFillsLifeBar()
     {
         Touch("Track");
         TrackTemplate passed = Tracks.First();
@@ -88,7 +88,7 @@ public class ClassicTests : GameTest
     }
 
     [Fact]
-    public void Job11_PickGem_CountsWithEffectSoundAndRisingText()
+    public void PickGem_CountsWithEffectSoundAndRisingText()
     {
         GameObject gem = Find("gem");
         Touch("Gem");
@@ -107,7 +107,7 @@ public class ClassicTests : GameTest
     }
 
     [Fact]
-    public void Job12_FullLifeBar_AddsLifeAndNeedsTwentyMore()
+    public void FullLifeBar_AddsLifeAndNeedsTwentyMore()
     {
         Touch("Track", 19);
         Assert.Equal("0x", Text("txtLife"));
@@ -125,7 +125,7 @@ public class ClassicTests : GameTest
     }
 
     [Fact]
-    public void Job13_Death_ShowsDeadMenuStarsAndSavesBest()
+    public void Death_ShowsDeadMenuStarsAndSavesBest()
     {
         Touch("Track", 5);
         Time.timeScale = 0.5f;
@@ -164,7 +164,7 @@ public class ClassicTests : GameTest
     }
 
     [Fact]
-    public void Job14_PauseAndResume_UnlessDead()
+    public void PauseAndResume_UnlessDead()
     {
         Click("PlayOrPause");
         Assert.Equal(0, Time.timeScale);
@@ -183,7 +183,7 @@ public class ClassicTests : GameTest
     }
 
     [Fact]
-    public void Job15_Replay_ReloadsAndBanksGems()
+    public void Replay_ReloadsAndBanksGems()
     {
         Touch("Gem");
         Touch("Track");
@@ -197,7 +197,7 @@ public class ClassicTests : GameTest
     }
 
     [Fact]
-    public void Job16_Reborn_WithLife_KeepsRunLessOneLife()
+    public void Reborn_WithLife_KeepsRunLessOneLife()
     {
         Touch("Gem");
         Touch("Track", 19);
@@ -233,7 +233,7 @@ public class ClassicTests : GameTest
     }
 
     [Fact]
-    public void Job17_Menu_ReturnsWithGemsBankedAndBestScore()
+    public void Menu_ReturnsWithGemsBankedAndBestScore()
     {
         Touch("Gem");
         Touch("Track");
@@ -246,7 +246,7 @@ public class ClassicTests : GameTest
     }
 
     [Fact]
-    public void Job18_Camera_FollowsAndSwingsUntilDeath()
+    public void Camera_FollowsAndSwingsUntilDeath()
     {
         Engine.Run(12);
         Transform camera = Find("camera").transform;

@@ -14,7 +14,7 @@ public class CrazyTests : GameTest
     static IEnumerable<Vector3> Effects => Engine.Objects.Where(g => g.name == "explosionEffect").Select(g => g.transform.position);
 
     [Fact]
-    public void Job19_Grenade_ExplodesAndKills()
+    public void Grenade_ExplodesAndKills()
     {
         Touch("Grenade");
         Assert.Contains(Player.transform.position + Vector3.up, Effects);
@@ -25,7 +25,7 @@ public class CrazyTests : GameTest
     }
 
     [Fact]
-    public void Job20_Clock_FreezesForSixSeconds_AndNotAgainWhileFrozen()
+    public void Clock_FreezesForSixSeconds_AndNotAgainWhileFrozen()
     {
         Assert.Equal(3, Effects.Count());
         Touch("Clock");
@@ -47,7 +47,7 @@ public class CrazyTests : GameTest
     }
 
     [Fact]
-    public void Job21_PauseWhileFrozen_ResumesSlowed()
+    public void PauseWhileFrozen_ResumesSlowed()
     {
         Touch("Clock");
         Click("PlayOrPause");
@@ -58,7 +58,7 @@ public class CrazyTests : GameTest
     }
 
     [Fact]
-    public void Job22_MovingChimneys_SwingAroundTheirHeightUntilPassed()
+    public void MovingChimneys_SwingAroundTheirHeightUntilPassed()
     {
         TrackTemplate[] tracks = Engine.Objects.Select(g => g.GetComponent<TrackTemplate>()).Where(t => t != null).ToArray();
         float[] above = tracks.Select(t => t.aboveChimney.transform.position.y).ToArray();
@@ -89,7 +89,7 @@ public class CrazyTests : GameTest
     }
 
     [Fact]
-    public void Job23_CrazyBest_KeptApart_AndReplayRebornReloadCrazy()
+    public void CrazyBest_KeptApart_AndReplayRebornReloadCrazy()
     {
         Touch("Track");
         Touch("Chimney");
@@ -109,7 +109,7 @@ public class CrazyTests : GameTest
     }
 
     [Fact]
-    public void Job24_Banner_RequestedHiddenShownOnDeathHiddenAfter()
+    public void Banner_RequestedHiddenShownOnDeathHiddenAfter()
     {
         Load(Constants.SCENE_NAME_MENU);
         GoogleMobileAds.Api.BannerView menuBanner = Advertisement.bannerView;

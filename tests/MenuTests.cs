@@ -7,7 +7,7 @@ public class MenuTests : GameTest
     static int Saved(string key) => PlayerPrefs.GetInt(key);
 
     [Fact]
-    public void Job01_FirstRun_WritesDefaults_AndResetClearsAll()
+    public void FirstRun_WritesDefaults_AndResetClearsAll()
     {
         Assert.Equal(new[] { 0, 0, 0, 1, 0, 0 }, new[] { Constants.DB_CLASSIC_MODE_HIGH_SCORE, Constants.DB_CRAZY_MODE_HIGH_SCORE, Constants.DB_TOTAL_GEM,
             "CharacterStatus0", "CharacterStatus1", "CharacterStatus2" }.Select(Saved));
@@ -19,7 +19,7 @@ public class MenuTests : GameTest
     }
 
     [Fact]
-    public void Job02_Menu_ShowsGemsScoresCharacterMusicAndHiddenBanner()
+    public void Menu_ShowsGemsScoresCharacterMusicAndHiddenBanner()
     {
         PlayerPrefs.SetInt(Constants.DB_TOTAL_GEM, 25);
         PlayerPrefs.SetInt(Constants.DB_CLASSIC_MODE_HIGH_SCORE, 7);
@@ -38,7 +38,7 @@ public class MenuTests : GameTest
     }
 
     [Fact]
-    public void Job03_SwitchCharacter_WrapsBothWaysAndLabelsPrice()
+    public void SwitchCharacter_WrapsBothWaysAndLabelsPrice()
     {
         Click("SwitchToLeftCharacter");
         Assert.Equal(2, PlayerController.currentCharacterIndex);
@@ -57,7 +57,7 @@ public class MenuTests : GameTest
     }
 
     [Fact]
-    public void Job04_BuyCharacter_UnlocksAndTakesPrice()
+    public void BuyCharacter_UnlocksAndTakesPrice()
     {
         PlayerPrefs.SetInt(Constants.DB_TOTAL_GEM, 60);
         Click("SwitchToRightCharacter");
@@ -85,7 +85,7 @@ public class MenuTests : GameTest
     }
 
     [Fact]
-    public void Job05_SoundOnOff_MutesMenuMusicAndTheNextGame()
+    public void SoundOnOff_MutesMenuMusicAndTheNextGame()
     {
         AudioSource music = MenuGlobal.menuSoundController.GetAudioSource(Constants.SOUND_TYPE.MENU_BACKGROUND);
         Click("TurnSoundOnOff");
@@ -104,7 +104,7 @@ public class MenuTests : GameTest
     }
 
     [Fact]
-    public void Job06_OpenMode_FallsBackToFreeCharacterWhenLocked()
+    public void OpenMode_FallsBackToFreeCharacterWhenLocked()
     {
         Click("SwitchToRightCharacter");
         Click("OpenClassicModeScene");
@@ -121,7 +121,7 @@ public class MenuTests : GameTest
     }
 
     [Fact]
-    public void Job07_Decorations_SkyboxRotationTogglesAndOrbitCircles()
+    public void Decorations_SkyboxRotationTogglesAndOrbitCircles()
     {
         Vector3 orbitStart = Find("orbitingCrow").transform.position;
         Click("ToggleSkyboxRotation");
